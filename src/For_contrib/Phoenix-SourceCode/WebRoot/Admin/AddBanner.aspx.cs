@@ -132,8 +132,8 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
         this.ChkActivate.Checked = false;
         this.imgBackground.ImageUrl = "";
         this.ImgBanner.ImageUrl = "";
-        ddlPageType.SelectedItem.Value = "0";
-        ddlCategory.SelectedItem.Value = "0";
+        ddlPageType.SelectedValue = "0";
+        ddlCategory.SelectedValue = "0";
         addMode = false;
         return addMode;
     }

@@ -1,0 +1,8 @@
+using System;
+
+namespace MVPClassLib.General
+{
+    public class Message
+    {
+    }
+}

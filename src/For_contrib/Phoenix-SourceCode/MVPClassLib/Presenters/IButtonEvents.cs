@@ -1,0 +1,13 @@
+using System;
+
+namespace MVPClassLib.Presenters
+{
+    public interface IButtonEvents
+    {
+        bool AddButtonClicked();
+        bool EditButtonClicked();
+        bool DeleteButtonClicked();
+        bool SaveButtonClicked();
+        bool CancelButtonClicked();
+    }
+}
