@@ -61,8 +61,9 @@ check "2 new banner: heading, page list, category list disabled" \
     'has "lblPageHEading\">Add Banner<" && has ">-Select-</option><option value=\"1\">Home</option><option value=\"2\">Products</option>" && disabled ddlCategory'
 post -F "__EVENTTARGET=${p}ddlPageType" -F "${p}ddlPageType=2"
 check "3 a page with categories fills the category list" 'has ">Phones</option><option value=\"2\">Laptops</option>" && ! disabled ddlCategory'
-post -F "__EVENTTARGET=${p}ddlPageType" -F "${p}ddlPageType=1" -F "${p}ddlCategory=0"
-check "a page without categories leaves the category list disabled" 'disabled ddlCategory'
+post -F "__EVENTTARGET=${p}ddlPageType" -F "${p}ddlPageType=1" -F "${p}ddlCategory=2"
+check "a page without categories leaves the category list disabled, on its select row" \
+    'disabled ddlCategory && has "selected=\"selected\" value=\"0\">-Select-</option><option value=\"1\">Phones"'
 post -F "${p}ddlPageType=1" -F "${p}txttooltip=Home banner" "${images[@]}" -F "${p}ChkActivate=on" -F 'ctl00$btnSave=Save'
 check "5 save stores the banner and its images, then goes to the list" \
     'redirected && [ "$(sql "SELECT WebsitePageMasterId, ProductId, BannerToolTip, BannerImage, BackgroundImage, IsActive FROM BannerMaster")" = "$(printf "1\t0\tHome banner\ttest-banner.gif\ttest-back.gif\t1")" ] &&
@@ -71,14 +72,21 @@ get AdminBannerMaster.aspx
 check "1 the list links each banner to AddBanner" 'has "<a href=\"AddBanner.aspx\?BannerID=1&amp;WebPageID=1&amp;ProdID=0\">Home banner</a>"'
 get "AddBanner.aspx?BannerID=1&WebPageID=1&ProdID=0"
 check "6 a page banner opens with its tooltip, active flag and images, inputs disabled" 'shows "Home banner"'
+post -F 'ctl00$btnEdit=Edit'
+post -F "${p}ddlPageType=1" -F "${p}ddlCategory=0" -F "${p}txttooltip=Home sale" -F "${p}ChkActivate=on" -F 'ctl00$btnSave=Save'
+check "save on an opened page banner keeps its images" \
+    'redirected && [ "$(sql "SELECT BannerToolTip, BannerImage, BackgroundImage FROM BannerMaster WHERE BannerId = 1")" = "$(printf "Home sale\ttest-banner.gif\ttest-back.gif")" ]'
+get "AddBanner.aspx?BannerID=99&WebPageID=0&ProdID=0"
+check "a banner that is not stored opens empty and keeps its captions" 'has "Banner Tool Tip :<"'
 
 get "AddBanner.aspx?BannerID=0&WebPageID=2&ProdID=3"
 check "4 a new product banner shows the page's categories" 'has ">Cameras</option>" && ! disabled ddlCategory'
 post -F "${p}ddlCategory=0" -F "${p}txttooltip=" "${images[@]}" -F 'ctl00$btnSave=Save'
-check "an empty tooltip stores no banner" '[ "$(sql "SELECT COUNT(*) FROM BannerMaster")" = 1 ]'
+check "an empty tooltip stores no banner and says so" '! redirected && has "alert\(.Please Enter Toottip.\)" && [ "$(sql "SELECT COUNT(*) FROM BannerMaster")" = 1 ]'
 get "AddBanner.aspx?BannerID=0&WebPageID=2&ProdID=3"
-post -F "${p}ddlCategory=0" -F "${p}txttooltip=Camera banner" -F "${p}FileUpload1=@$work/test-note.txt" -F "${p}FileUpload2=@$work/test-back.gif" -F 'ctl00$btnSave=Save'
-check "a .txt image stores no banner and is not written" '[ "$(sql "SELECT COUNT(*) FROM BannerMaster")" = 1 ] && [ ! -f $uploads/test-note.txt ]'
+post -F "${p}ddlCategory=0" -F "${p}txttooltip=Camera banner" -F "${p}FileUpload1=@$work/test-note.txt" -F "${p}FileUpload2=@$work/test-note.txt" -F 'ctl00$btnSave=Save'
+check "a .txt image stores no banner, is not written and is shown beside its input" \
+    '[ "$(sql "SELECT COUNT(*) FROM BannerMaster")" = 1 ] && [ ! -f $uploads/test-note.txt ] && has "ContentPlaceHolder1_lblerror\"" && has "ContentPlaceHolder1_lbllefterror\""'
 get "AddBanner.aspx?BannerID=0&WebPageID=2&ProdID=3"
 post -F "${p}ddlCategory=0" -F "${p}txttooltip=Camera banner" "${images[@]}" -F "${p}ChkActivate=on" -F 'ctl00$btnSave=Save'
 

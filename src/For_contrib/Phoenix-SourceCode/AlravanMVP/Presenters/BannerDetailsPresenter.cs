@@ -34,7 +34,7 @@ namespace AlravanMVP.Presenters
             }
         }
 
-        public void Save()
+        public bool Save()
         {
             if (_View.validateUI())
             {
@@ -46,7 +46,9 @@ namespace AlravanMVP.Presenters
                 {
                     _Data.ExecuteProcedure("UpdateBannerMaster", _View.BannerID, _View.WebsitePageMasterId, _View.ProductId, _View.BannerTooltip, _View.BannerImage, _View.BackgroundImage, _View.Activate);
                 }
+                return true;
             }
+            return false;
         }
         #endregion
     }

@@ -59,12 +59,14 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
                     {
                         txttooltip.Text = drBannerDetails.Rows[0]["BannerToolTip"].ToString();
                         ChkActivate.Checked = Util.String2Bool(drBannerDetails.Rows[0]["IsActive"].ToString());
+                        lblBackground.Text = drBannerDetails.Rows[0]["BackgroundImage"].ToString();
+                        lblImageFile.Text = drBannerDetails.Rows[0]["BannerImage"].ToString();
                         imgBackground.ImageUrl = "~/Upload/Banners/" + drBannerDetails.Rows[0]["BackgroundImage"].ToString();
                         ImgBanner.ImageUrl = "~/Upload/Banners/" + drBannerDetails.Rows[0]["BannerImage"].ToString();
                     }
                     else
                     {
-                        lbltooltip.Text = "";
+                        txttooltip.Text = "";
                         ChkActivate.Checked = false;
                         imgBackground.ImageUrl = "";
                         ImgBanner.ImageUrl = "";
@@ -116,6 +118,7 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
         }
         else
         {
+            ddlCategory.SelectedValue = "0";
             ddlCategory.Enabled = false;
         }
     }
@@ -155,8 +158,10 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
     {
         this.UploadBannerImg();
         this.UploadBg();
-        _BDP.Save();
-        Response.Redirect("AdminBannerMaster.aspx");
+        if (_BDP.Save())
+        {
+            Response.Redirect("AdminBannerMaster.aspx");
+        }
         return true;
     }
 
@@ -173,7 +178,7 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
             }
             else
             {
-                this.lblerror.Visible = true;
+                this.lbllefterror.Visible = true;
             }
         }
     }
@@ -266,7 +271,7 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
         }
         set
         {
-            Request.QueryString["WebPageId"] = value.ToString();
+            this.ddlPageType.SelectedValue = value.ToString();
         }
     }
 
