@@ -80,7 +80,7 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
                 }
                 EnableDisableControl(false);
             }
-            Label lblPageHeading = ((Label)Master.FindControl("lblPageHEading").FindControl("lblPageHEading"));
+            Label lblPageHeading = ((Label)Master.FindControl("lblPageHEading"));
             lblPageHeading.Text = "Add Banner";
         }
         _BDP = new BannerDetailsPresenter(this, new DataAccess("DBServer", "DBCredential"), false);
