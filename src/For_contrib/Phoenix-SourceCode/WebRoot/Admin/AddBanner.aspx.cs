@@ -127,8 +127,6 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
 
     public bool AddButtonClicked()
     {
-        bool addMode = false;
-
         this.txttooltip.Text = "";
         this.lblImageFile.Text = "";
         this.lblBackground.Text = "";
@@ -137,16 +135,13 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
         this.ImgBanner.ImageUrl = "";
         ddlPageType.SelectedValue = "0";
         ddlCategory.SelectedValue = "0";
-        addMode = false;
-        return addMode;
+        return false;
     }
 
     public bool EditButtonClicked()
     {
-        bool editMode = false;
         EnableDisableControl(true);
-        editMode = true;
-        return editMode;
+        return true;
     }
 
     public bool DeleteButtonClicked()
