@@ -75,8 +75,8 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
                 else
                 {
                     _BDP = new BannerDetailsPresenter(this, new DataAccess("DBServer", "DBCredential"), true);
-                    imgBackground.ImageUrl = "~/Upload/Banners/" + this.BackgroundImage.ToString();
-                    ImgBanner.ImageUrl = "~/Upload/Banners/" + this.BannerImage.ToString();
+                    imgBackground.ImageUrl = "~/Upload/Banners/" + this.BackgroundImage;
+                    ImgBanner.ImageUrl = "~/Upload/Banners/" + this.BannerImage;
                 }
                 EnableDisableControl(false);
             }
@@ -235,7 +235,7 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
         }
         set
         {
-            this.lblImageFile.Text = value.ToString();
+            this.lblImageFile.Text = value;
         }
     }
 
