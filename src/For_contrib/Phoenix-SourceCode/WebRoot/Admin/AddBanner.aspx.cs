@@ -54,15 +54,15 @@ public class Admin_AddBanner : System.Web.UI.Page, IButtonEvents, IBannerDetails
             {
                 if (MVPClassLib.General.Util.String2Int(Request.QueryString["ProdID"].ToString()) == 0)
                 {
-                    DataTable drBannerDetails = AdObjComm.GetBannerMasterByBannerId(Util.String2Int(Request.QueryString[0]));
-                    if (drBannerDetails.Rows.Count > 0)
+                    DataTable dtBannerDetails = AdObjComm.GetBannerMasterByBannerId(Util.String2Int(Request.QueryString[0]));
+                    if (dtBannerDetails.Rows.Count > 0)
                     {
-                        txttooltip.Text = drBannerDetails.Rows[0]["BannerToolTip"].ToString();
-                        ChkActivate.Checked = Util.String2Bool(drBannerDetails.Rows[0]["IsActive"].ToString());
-                        lblBackground.Text = drBannerDetails.Rows[0]["BackgroundImage"].ToString();
-                        lblImageFile.Text = drBannerDetails.Rows[0]["BannerImage"].ToString();
-                        imgBackground.ImageUrl = "~/Upload/Banners/" + drBannerDetails.Rows[0]["BackgroundImage"].ToString();
-                        ImgBanner.ImageUrl = "~/Upload/Banners/" + drBannerDetails.Rows[0]["BannerImage"].ToString();
+                        txttooltip.Text = dtBannerDetails.Rows[0]["BannerToolTip"].ToString();
+                        ChkActivate.Checked = Util.String2Bool(dtBannerDetails.Rows[0]["IsActive"].ToString());
+                        lblBackground.Text = dtBannerDetails.Rows[0]["BackgroundImage"].ToString();
+                        lblImageFile.Text = dtBannerDetails.Rows[0]["BannerImage"].ToString();
+                        imgBackground.ImageUrl = "~/Upload/Banners/" + dtBannerDetails.Rows[0]["BackgroundImage"].ToString();
+                        ImgBanner.ImageUrl = "~/Upload/Banners/" + dtBannerDetails.Rows[0]["BannerImage"].ToString();
                     }
                     else
                     {
