@@ -57,21 +57,21 @@ images=(-F "${p}FileUpload1=@$work/test-banner.gif" -F "${p}FileUpload2=@$work/t
 
 get AdminBannerMaster.aspx
 get "AddBanner.aspx?BannerID=0&WebPageID=0&ProdID=0"
-check "2 new banner: heading, page list, category list disabled" \
+check "new banner: heading, page list, category list disabled" \
     'has "lblPageHEading\">Add Banner<" && has ">-Select-</option><option value=\"1\">Home</option><option value=\"2\">Products</option>" && disabled ddlCategory'
 post -F "__EVENTTARGET=${p}ddlPageType" -F "${p}ddlPageType=2"
-check "3 a page with categories fills the category list" 'has ">Phones</option><option value=\"2\">Laptops</option>" && ! disabled ddlCategory'
+check "a page with categories fills the category list" 'has ">Phones</option><option value=\"2\">Laptops</option>" && ! disabled ddlCategory'
 post -F "__EVENTTARGET=${p}ddlPageType" -F "${p}ddlPageType=1" -F "${p}ddlCategory=2"
 check "a page without categories leaves the category list disabled, on its select row" \
     'disabled ddlCategory && has "selected=\"selected\" value=\"0\">-Select-</option><option value=\"1\">Phones"'
 post -F "${p}ddlPageType=1" -F "${p}txttooltip=Home banner" "${images[@]}" -F "${p}ChkActivate=on" -F 'ctl00$btnSave=Save'
-check "5 save stores the banner and its images, then goes to the list" \
+check "save stores the banner and its images, then goes to the list" \
     'redirected && [ "$(sql "SELECT WebsitePageMasterId, ProductId, BannerToolTip, BannerImage, BackgroundImage, IsActive FROM BannerMaster")" = "$(printf "1\t0\tHome banner\ttest-banner.gif\ttest-back.gif\t1")" ] &&
     [ -f $uploads/test-banner.gif ] && [ -f $uploads/test-back.gif ]'
 get AdminBannerMaster.aspx
-check "1 the list links each banner to AddBanner" 'has "<a href=\"AddBanner.aspx\?BannerID=1&amp;WebPageID=1&amp;ProdID=0\">Home banner</a>"'
+check "the list links each banner to AddBanner" 'has "<a href=\"AddBanner.aspx\?BannerID=1&amp;WebPageID=1&amp;ProdID=0\">Home banner</a>"'
 get "AddBanner.aspx?BannerID=1&WebPageID=1&ProdID=0"
-check "6 a page banner opens with its tooltip, active flag and images, inputs disabled" 'shows "Home banner"'
+check "a page banner opens with its tooltip, active flag and images, inputs disabled" 'shows "Home banner"'
 post -F 'ctl00$btnEdit=Edit'
 post -F "${p}ddlPageType=1" -F "${p}ddlCategory=0" -F "${p}txttooltip=Home sale" -F "${p}ChkActivate=on" -F 'ctl00$btnSave=Save'
 check "save on an opened page banner keeps its images" \
@@ -80,7 +80,7 @@ get "AddBanner.aspx?BannerID=99&WebPageID=0&ProdID=0"
 check "a banner that is not stored opens empty and keeps its captions" 'has "Banner Tool Tip :<"'
 
 get "AddBanner.aspx?BannerID=0&WebPageID=2&ProdID=3"
-check "4 a new product banner shows the page's categories" 'has ">Cameras</option>" && ! disabled ddlCategory'
+check "a new product banner shows the page's categories" 'has ">Cameras</option>" && ! disabled ddlCategory'
 post -F "${p}ddlCategory=0" -F "${p}txttooltip=" "${images[@]}" -F 'ctl00$btnSave=Save'
 check "an empty tooltip stores no banner and says so" '! redirected && has "alert\(.Please Enter Toottip.\)" && [ "$(sql "SELECT COUNT(*) FROM BannerMaster")" = 1 ]'
 get "AddBanner.aspx?BannerID=0&WebPageID=2&ProdID=3"
@@ -91,11 +91,11 @@ get "AddBanner.aspx?BannerID=0&WebPageID=2&ProdID=3"
 post -F "${p}ddlCategory=0" -F "${p}txttooltip=Camera banner" "${images[@]}" -F "${p}ChkActivate=on" -F 'ctl00$btnSave=Save'
 
 get "AddBanner.aspx?BannerID=2&WebPageID=2&ProdID=3"
-check "7 a product banner opens through the presenter" 'shows "Camera banner"'
+check "a product banner opens through the presenter" 'shows "Camera banner"'
 post -F 'ctl00$btnEdit=Edit'
-check "8 edit enables the inputs" '! disabled txttooltip && ! disabled ddlPageType && ! disabled ddlCategory && ! disabled FileUpload1'
+check "edit enables the inputs" '! disabled txttooltip && ! disabled ddlPageType && ! disabled ddlCategory && ! disabled FileUpload1'
 post -F "${p}ddlPageType=2" -F "${p}ddlCategory=3" -F "${p}txttooltip=Camera banner" -F 'ctl00$btnAdd=Add'
-check "9 add clears the inputs and both lists go back to their select row" \
+check "add clears the inputs and both lists go back to their select row" \
     'has "<input type=\"text\" name=\"[^\"]*txttooltip\"" && ! has "ChkActivate\" type=\"checkbox\"[^>]*checked" && ! has "src=\"../Upload" &&
     has "selected=\"selected\" value=\"0\">-Select-</option><option value=\"1\">Home" && has "selected=\"selected\" value=\"0\">-Select-</option><option value=\"1\">Phones"'
 get "AddBanner.aspx?BannerID=2&WebPageID=2&ProdID=3"
@@ -106,9 +106,9 @@ check "save on an opened banner updates that row and adds none" \
     [ "$(sql "SELECT COUNT(*) FROM BannerMaster")" = 2 ]'
 get "AddBanner.aspx?BannerID=2&WebPageID=2&ProdID=3"
 post -F 'ctl00$btnDelete=Delete'
-check "11 delete answers without an error" '[ "$status" = "200 " ] && has "lblPageHEading"'
+check "delete answers without an error" '[ "$status" = "200 " ] && has "lblPageHEading"'
 post -F 'ctl00$btnCancel=Cancel'
-check "10 cancel goes back to the list" 'redirected'
+check "cancel goes back to the list" 'redirected'
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
